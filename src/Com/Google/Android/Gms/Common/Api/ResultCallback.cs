@@ -1,0 +1,12 @@
+/*
+ * Callback interface whose onResult receives a finished result of type R.
+ */
+using UnityEngine;
+
+namespace Com.Google.Android.Gms.Common.Api
+{
+    public interface ResultCallback<R> where R : Result
+    {
+        void onResult(R arg_Result_1);
+    }
+}
