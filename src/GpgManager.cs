@@ -37,7 +37,7 @@ public class GpgManager : MonoBehaviour
 			if (sucess)
 			{
 				MonoBehaviour.print("Login GPG Berhasil");
-				unlockArchievement("YOUR_ACHIEVEMENT_ID");
+				unlockArchievement(GPGSIds.achievement_welcome_to_soullancer);
 				PlayGamesPlatform activeplatform = (PlayGamesPlatform)Social.Active;
 				activeplatform.SetGravityForPopups(Gravity.TOP);
 				FindObjectOfType<MainManager>().addSlotted();
@@ -53,7 +53,7 @@ public class GpgManager : MonoBehaviour
 
 	public void unlockArchievement(string achievementID)
 	{
-		//didalam kurung seharusnya gpgsids
+		// The id comes from GPGSIds.
 		Social.ReportProgress(achievementID, 100f, delegate (bool success)
 		{
 			Debug.Log("Achievement Unlocked" + success);

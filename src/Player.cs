@@ -257,6 +257,11 @@ public class Player : MonoBehaviour
             isTutor3 = false;
             isTutor4 = false;
         }
+        level = 1;
+        experience = 0;
+        experienceRequired = 100;
+        experienceMultiply = 0;
+
         // Save Load
         loadSave = PlayerPrefs.GetInt("loadSave");
         if (loadSave == 1)
@@ -274,11 +279,6 @@ public class Player : MonoBehaviour
 
 
         sfxSlider.value = PlayerPrefs.GetFloat("SFX");
-
-        level = 1;
-        experience = 0;
-        experienceRequired = 100;
-        experienceMultiply = 0;
 
         PanelPotionGO.SetActive(false);
 
@@ -1578,7 +1578,7 @@ public class Player : MonoBehaviour
         myAS.clip = asPotionB;
         myAS.PlayOneShot(asPotionB);
         BMPValue--;
-        mana = mana + 25 * maxMana / 100;
+        mana = mana + 50 * maxMana / 100;
         bigMPimg.fillAmount = 0;
         isCp4 = true;
     }

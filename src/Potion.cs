@@ -1,6 +1,6 @@
 /*
  * Pulls this potion toward the object tagged Player at speedtoPlayer units per second while the
- * two are more than 5 units apart, so the potion halts at about that distance. A Player must exist
+ * two are less than 5 units apart, so a drop near the player reaches it. A Player must exist
  * when Start runs.
  */
 using UnityEngine;
@@ -18,7 +18,7 @@ public class Potion : MonoBehaviour
     // Update is called once per frame
     void Update()
         {
-        if(Vector2.Distance(transform.position, player.position)>5f)
+        if(Vector2.Distance(transform.position, player.position)<5f)
             {
             transform.position = Vector2.MoveTowards(transform.position, player.transform.position, speedtoPlayer * Time.deltaTime);
             }

@@ -1,8 +1,8 @@
 /*
  * Lets the player drop through a one-way platform by flipping its PlatformEffector2D. Holding Down
  * counts waitTime down; once it reaches zero, rotationalOffset becomes 180. Holding Up sets
- * rotationalOffset back to 0. Releasing Up restarts the delay at 0.5 seconds, so Down must then be
- * held for about half a second.
+ * rotationalOffset back to 0. Releasing Down restarts the delay at 0.5 seconds, so Down must be
+ * held for about half a second at a time.
  */
 using UnityEngine;
 
@@ -19,7 +19,7 @@ public class VertikalPlatform : MonoBehaviour
     // Update is called once per frame
     void Update()
         {
-        if(Input.GetKeyUp(KeyCode.UpArrow))
+        if(Input.GetKeyUp(KeyCode.DownArrow))
             {
             waitTime = 0.5f;
             }   
