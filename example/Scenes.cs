@@ -177,7 +177,8 @@ public static class Scenes
         player.gatebossAnim = gate.AddComponent<Animator>();
         Fill(player, statusBar);
 
-        GameObject cam = Make("Main Camera", null, 0, 1);
+        GameObject cam = Make("Main Camera");
+        cam.transform.localPosition = new Vector3(0, 1, -10);
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
         cam.AddComponent<cameraFollow>();
