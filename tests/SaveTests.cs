@@ -20,4 +20,40 @@ public class SaveTests
         Assert.Equal(42, data.soul);
         Assert.Equal(new[] { 3f, 1f, 0f }, data.position);
     }
+
+    [Fact]
+    public void SavedGameShowsOnSlotScreensAndLoadsBack()
+    {
+        using var play = new Play(2);
+        var player = Find<Player>();
+        PlayerPrefs.SetString("InputNames", "Hero0001");
+        play.Run("click SaveLoadManager.SavePlayer 0", "click SaveLoadManager.SavePlayer 4");
+        Assert.Empty(Directory.GetFiles(play.Dir));
+
+        play.Run("key E", "wait 1.5");
+        (player.Soul, player.SHPValue) = (33, 4);
+        MovePlayer(-3);
+        play.Run("click SaveLoadManager.SavePlayer 2", "wait 0.02");
+        Assert.True(File.Exists(Path.Combine(play.Dir, "Soul2.lancer")));
+        var slots = Find<SaveLoadManager>();
+        Assert.Equal(("Hero0001", "Lvl. 2", "33"), (slots.SnameTxt2.text, slots.sLevelText2.text, slots.PsSoulText2.text));
+        Assert.Equal(("Hero0001", "240/240", "4"), (slots.LnameTxt2.text, slots.LhealthValue2.text, slots.LpSHP2.text));
+
+        play.Run("click SaveLoadManager.loadGame 2", "click LevelLoader.LoadLevel 2", "wait 0.2");
+        player = Find<Player>();
+        Assert.Equal((2, 150f, 240f, 33, 4f), (player.level, player.experienceRequired, player.maxHealth, player.Soul, player.SHPValue));
+        Assert.Equal(-3, player.transform.position.x);
+    }
+
+    [Fact]
+    public void AutosaveWritesTheChosenSlotAtMinuteThree()
+    {
+        using var play = new Play(2);
+        var manager = Find<GameManager>();
+        play.Run("click SaveLoadManager.loadGame 3", "click GameManager.R_AutoSave", "wait 170");
+        Assert.False(File.Exists(Path.Combine(play.Dir, "Soul3.lancer")));
+        play.Run("wait 11");
+        Assert.True(File.Exists(Path.Combine(play.Dir, "Soul3.lancer")));
+        Assert.Equal("SAVED...", manager.sLtxt.text);
+    }
 }
