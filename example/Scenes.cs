@@ -280,7 +280,7 @@ public static class Scenes
         enemy.damagePos = Make("DamagePos", go, 1, 0).transform;
         enemy.dangerRadar = Make("DangerRadar", go, 0, 1, active: false);
         enemy.dangerRadar.AddComponent<SpriteRenderer>();
-        (enemy.enemyHealthValue, enemy.eachEnemyDamage, enemy.enemyExp, enemy.whatIsPlayer) = (100, 10, 50, 1 << PlayerLayer);
+        (enemy.enemyHealthValue, enemy.eachEnemyDamage, enemy.enemyExp, enemy.whatIsPlayer) = (150, 10, 50, 1 << PlayerLayer);
         (enemy.patrolSpeed, enemy.distance, enemy.distanceEnemy, enemy.startTimeBtwDamage, enemy.damageRange, enemy.startKnockTime) = (1, 1, 1.5f, 1.5f, 1, 0.2f);
         Fill(enemy, go);
         return enemy;

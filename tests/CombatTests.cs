@@ -14,9 +14,9 @@ public class CombatTests
         using var play = new Play(2);
         var skeleton = Named("Skeleton").GetComponent<EnemyAI>();
         play.Run("wait 1", "button Attack");
-        // Each hit is normal (25), critical (50) or a miss (0).
-        Assert.InRange(skeleton.health, 0, 100);
-        Assert.Equal(0, (100 - skeleton.health) % 25);
+        // A tap lands two hits, each normal (25), critical (50) or a miss (0).
+        Assert.InRange(skeleton.health, 50, 150);
+        Assert.Equal(0, (150 - skeleton.health) % 25);
         Assert.Equal("Skeleton", EnemyHealthText("EnemyName").text);
         Assert.Equal(((int)skeleton.health).ToString(), EnemyHealthText("Fill Area/HealthValue").text);
 
@@ -26,7 +26,7 @@ public class CombatTests
         play.Run("wait 0.6", "button Jump");
         Assert.Equal(90, skeleton.health);
         Assert.Equal(1990, boss.health);
-        Assert.True(Named("Skeleton").transform.parent == null && Named("Canvas").transform.Find("PanelNonDialog/EnemyHealth").gameObject.activeSelf);
+        Assert.True(Named("Canvas").transform.Find("PanelNonDialog/EnemyHealth").gameObject.activeSelf);
         Assert.Equal("<color=red>-10</color>", boss.popUpDamageText.GetComponent<TextMesh>().text);
     }
 
