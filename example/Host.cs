@@ -36,6 +36,7 @@ public class Host
         SceneManager.Register(2, Scenes.Game);
         SceneManager.loaded += index => this.output.WriteLine("scene " + index);
         SceneManager.LoadScene(0);
+        Engine.Step();
         ShowChanges();
     }
 
