@@ -26,9 +26,6 @@ namespace UnityEngine
         internal static long frame;
         internal static double realtime;
 
-        // Exceptions thrown by scripts; the engine logs them and goes on, as the real one does.
-        public static readonly List<Exception> Errors = new List<Exception>();
-
         public static IEnumerable<GameObject> Live() => objects.ToArray();
 
         internal static void Register(GameObject go) => objects.Add(go);
@@ -37,7 +34,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in objects.ToArray()) Kill(go);
-            objects.Clear(); routines.Clear(); doomed.Clear(); events.Clear(); touching.Clear(); Errors.Clear();
+            objects.Clear(); routines.Clear(); doomed.Clear(); events.Clear(); touching.Clear();
             frame = 0; realtime = 0;
             Time.Reset(); Input.Reset(); PlayerPrefs.DeleteAll(); CrossPlatformInputManager.Reset();
             SceneManager.Reset(); Social.Active = null; GooglePlayGames.PlayGamesPlatform.Reset();
@@ -87,9 +84,9 @@ namespace UnityEngine
             }
             if (info == null) return null;
             try { return info.Invoke(target, count == 0 ? null : new[] { arg }); }
+            // A script's exception is logged and the frame goes on, as in the engine.
             catch (TargetInvocationException e)
             {
-                Errors.Add(e.InnerException);
                 Debug.LogError(e.InnerException);
                 return null;
             }
@@ -199,7 +196,6 @@ namespace UnityEngine
                 try { more = top.MoveNext(); }
                 catch (Exception e)
                 {
-                    Errors.Add(e);
                     Debug.LogError(e);
                     co.done = true;
                     return;

@@ -20,7 +20,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object other) => ReferenceEquals(this, other);
         public override int GetHashCode() => RuntimeHelpers.GetHashCode(this);
-        public override string ToString() => name;
 
         internal Object ShallowCopy() => (Object)MemberwiseClone();
 
@@ -75,14 +74,6 @@ namespace UnityEngine
             transform = new Transform();
             Attach(transform);
             Engine.Register(this);
-        }
-
-        internal GameObject(string name, bool register)
-        {
-            this.name = name;
-            transform = new Transform();
-            Attach(transform);
-            if (register) Engine.Register(this);
         }
 
         internal void Attach(Component c)
