@@ -110,7 +110,7 @@ public class GameManagerTests
         MovePlayer(100);
         play.Run("wait 0.1");
         Assert.False(manager.panelCheckBoss.activeSelf);
-        Assert.True(player.gatebossAnim.WasTriggered("gateOpen") || !player.gatebossAnim.GetBool("gateOpen"));
+        Assert.False(player.gatebossAnim.GetBool("gateOpen"));
 
         MovePlayer(0);
         player.level = 45;

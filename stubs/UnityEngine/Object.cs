@@ -188,6 +188,7 @@ namespace UnityEngine
 
         // Turned 180 about y, counting the parents' turns.
         bool Turned => (Mathf.Abs(euler.y - 180f) < 0.01f) != (parentTransform != null && parentTransform.Turned);
+
         Vector3 ToWorldOffset(Vector3 offset)
         {
             if (parentTransform.MirrorsChildren) offset.x = -offset.x;
