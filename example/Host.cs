@@ -111,7 +111,7 @@ public class Host
     {
         InputField field = null;
         foreach (GameObject go in Engine.Live())
-            if (go.GetComponent<InputField>() is InputField f && (field == null || go.activeInHierarchy && !field.gameObject.activeInHierarchy)) field = f;
+            if (go.GetComponent<InputField>() is InputField f && (field == null || go.activeInHierarchy)) field = f;
         if (field != null) field.text = text;
         Engine.Step();
     }

@@ -110,16 +110,7 @@ namespace UnityEngine
                 if (made is Component c && !(c is Transform))
                     for (Type t = c.GetType(); t != typeof(Object); t = t.BaseType)
                         foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        {
                             if (f.GetValue(c) is Object o && map.TryGetValue(o, out Object own)) f.SetValue(c, own);
-                            else if (f.GetValue(c) is Object[] list && Array.Exists(list, e => e != null && map.ContainsKey(e)))
-                            {
-                                var fixedList = (Object[])list.Clone();
-                                for (int i = 0; i < list.Length; i++)
-                                    if (list[i] != null && map.TryGetValue(list[i], out Object e)) fixedList[i] = e;
-                                f.SetValue(c, fixedList);
-                            }
-                        }
             return copy;
         }
 
