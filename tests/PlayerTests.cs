@@ -136,7 +136,8 @@ public class PlayerTests
         play.Run("wait 0.02", "click GameManager.continueGames");
         Assert.Equal(-1900, player.Soul);
 
-        play.Run("click GameManager.mainMenu", "wait 0.2");
+        play.Run("wait 10");
+        Assert.Contains("scene 0", play.Output.ToString().Split("scene 2")[1]);
         Assert.NotNull(Find<MainManager>());
         Assert.Equal(1, Time.timeScale);
     }

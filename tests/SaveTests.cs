@@ -28,7 +28,7 @@ public class SaveTests
         var player = Find<Player>();
         PlayerPrefs.SetString("InputNames", "Hero0001");
         play.Run("click SaveLoadManager.SavePlayer 0", "click SaveLoadManager.SavePlayer 4");
-        Assert.Empty(Directory.GetFiles(play.Dir));
+        Assert.Empty(Directory.GetFiles(play.Dir, "*.lancer"));
 
         play.Run("key E", "wait 1.5");
         (player.Soul, player.SHPValue) = (33, 4);
@@ -55,5 +55,17 @@ public class SaveTests
         play.Run("wait 11");
         Assert.True(File.Exists(Path.Combine(play.Dir, "Soul3.lancer")));
         Assert.Equal("SAVED...", manager.sLtxt.text);
+    }
+
+    [Fact]
+    public void NameAndPlayedBeforeCarryOverToTheNextRun()
+    {
+        using var play = new Play();
+        play.Run("type Hero0001", "click MainManager.StartGame", "click MainManager.quitGame");
+
+        new Host(play.Dir, play.Output);
+        play.Run("click LevelLoader.LoadLevel 2", "wait 1.5");
+        Assert.Equal("Hero0001", Find<GameManager>().playerName.text);
+        Assert.Equal("", Find<Player>().tutorTxt.text);
     }
 }

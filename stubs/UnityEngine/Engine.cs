@@ -36,7 +36,7 @@ namespace UnityEngine
             foreach (GameObject go in objects.ToArray()) Kill(go);
             objects.Clear(); routines.Clear(); doomed.Clear(); events.Clear(); touching.Clear();
             frame = 0; realtime = 0;
-            Time.Reset(); Input.Reset(); PlayerPrefs.DeleteAll(); CrossPlatformInputManager.Reset();
+            Time.Reset(); Input.Reset(); PlayerPrefs.Load(); CrossPlatformInputManager.Reset();
             SceneManager.Reset(); Social.Active = null; GooglePlayGames.PlayGamesPlatform.Reset();
             Physics2D.queriesStartInColliders = true; Physics2D.ignored.Clear();
             QualitySettings.SetQualityLevel(0); Application.quitRequested = false;

@@ -1,10 +1,11 @@
 /*
- * Stand-in for the engine's runtime services: Time, Input and KeyCode, PlayerPrefs (in memory for
- * the process), Application, JsonUtility (handed on to System.Text.Json), Debug, Gizmos, Camera,
- * QualitySettings, the yield instructions and the inspector attributes.
+ * Stand-in for the engine's runtime services: Time, Input and KeyCode, PlayerPrefs (kept in a file
+ * in persistentDataPath), Application, JsonUtility (handed on to System.Text.Json), Debug, Gizmos,
+ * Camera, QualitySettings, the yield instructions and the inspector attributes.
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -69,24 +70,69 @@ namespace UnityEngine
         }
     }
 
+    // Kept in one file in Application.persistentDataPath, as the device keeps them between launches.
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
+        static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+
         public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0) => values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
         public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
-        public static void SetInt(string key, int value) => values[key] = value;
-        public static void SetFloat(string key, float value) => values[key] = value;
-        public static void SetString(string key, string value) => values[key] = value;
-        public static void DeleteKey(string key) => values.Remove(key);
-        public static void DeleteAll() => values.Clear();
+        public static void SetInt(string key, int value) => Set(key, value);
+        public static void SetFloat(string key, float value) => Set(key, value);
+        public static void SetString(string key, string value) => Set(key, value);
+
+        public static void DeleteKey(string key)
+        {
+            if (values.Remove(key)) Save();
+        }
+
+        static void Set(string key, object value)
+        {
+            if (values.TryGetValue(key, out object old) && old.Equals(value)) return;
+            values[key] = value;
+            Save();
+        }
+
+        // Each value as its type's letter (i, f or s) and its text.
+        static void Save()
+        {
+            var saved = new Dictionary<string, string>();
+            foreach (KeyValuePair<string, object> pair in values)
+                saved[pair.Key] = (pair.Value is int ? "i" : pair.Value is float ? "f" : "s") + Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
+            File.WriteAllText(FilePath, JsonSerializer.Serialize(saved));
+        }
+
+        // Host side: reads the values kept in persistentDataPath.
+        internal static void Load()
+        {
+            values.Clear();
+            if (!File.Exists(FilePath)) return;
+            foreach (KeyValuePair<string, string> pair in JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)))
+            {
+                string text = pair.Value.Substring(1);
+                values[pair.Key] = pair.Value[0] == 'i' ? int.Parse(text, CultureInfo.InvariantCulture)
+                    : pair.Value[0] == 'f' ? float.Parse(text, CultureInfo.InvariantCulture) : (object)text;
+            }
+        }
     }
 
     public static class Application
     {
-        // Set by the host.
-        public static string persistentDataPath { get; set; } = Path.Combine(Directory.GetCurrentDirectory(), "saves");
+        static string dataPath = Path.Combine(Directory.GetCurrentDirectory(), "saves");
+
+        // Set by the host; the PlayerPrefs kept there are read.
+        public static string persistentDataPath
+        {
+            get => dataPath;
+            set
+            {
+                dataPath = value;
+                PlayerPrefs.Load();
+            }
+        }
 
         // Host side: true once the game asked to quit.
         public static bool quitRequested { get; internal set; }

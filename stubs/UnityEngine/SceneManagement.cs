@@ -1,7 +1,8 @@
 /*
  * Stand-in for the engine's scene manager: the host registers a builder for each build index.
  * Loading destroys every object that DontDestroyOnLoad did not keep, builds the scene and restarts
- * Time.timeSinceLevelLoad. A load asked for during a frame happens at the end of that frame.
+ * Time.timeSinceLevelLoad. A load asked for during a frame happens at the end of that frame; async
+ * loads are queued and finish in turn.
  */
 using System;
 using System.Collections.Generic;
@@ -12,8 +13,8 @@ namespace UnityEngine.SceneManagement
     {
         static readonly Dictionary<int, Action> builders = new Dictionary<int, Action>();
         static int pending = -1;
-        static AsyncOperation loading;
-        static int loadingIndex;
+        // Async loads in the order asked for; the first is under way.
+        static readonly Queue<(AsyncOperation operation, int index)> loading = new Queue<(AsyncOperation, int)>();
 
         // Host side: tells of each scene loaded, by build index.
         public static event Action<int> loaded;
@@ -29,9 +30,9 @@ namespace UnityEngine.SceneManagement
         // Progress rises over the next frames; then the scene loads as LoadScene does.
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
         {
-            loading = new AsyncOperation();
-            loadingIndex = sceneBuildIndex;
-            return loading;
+            var operation = new AsyncOperation();
+            loading.Enqueue((operation, sceneBuildIndex));
+            return operation;
         }
 
         static void Load(int index)
@@ -44,17 +45,16 @@ namespace UnityEngine.SceneManagement
 
         internal static void EndOfFrame()
         {
-            if (loading != null)
+            if (loading.Count > 0)
             {
-                if (loading.progress >= 0.9f)
+                AsyncOperation first = loading.Peek().operation;
+                if (first.progress >= 0.9f)
                 {
-                    AsyncOperation done = loading;
-                    loading = null;
-                    Load(loadingIndex);
-                    done.progress = 1;
-                    done.isDone = true;
+                    Load(loading.Dequeue().index);
+                    first.progress = 1;
+                    first.isDone = true;
                 }
-                else loading.progress = Math.Min(0.9f, loading.progress + 0.3f);
+                else first.progress = Math.Min(0.9f, first.progress + 0.3f);
             }
             if (pending >= 0)
             {
@@ -67,7 +67,7 @@ namespace UnityEngine.SceneManagement
         internal static void Reset()
         {
             pending = -1;
-            loading = null;
+            loading.Clear();
             builders.Clear();
             loaded = null;
         }
