@@ -4,6 +4,7 @@
  * and sound), shared objects are one object, and numbers get plain playable values.
  */
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,7 +12,7 @@ using Object = UnityEngine.Object;
 
 public static class Scenes
 {
-    public const int GroundLayer = 8, LadderLayer = 9, PlayerLayer = 10, EnemyLayer = 11, BossLayer = 12, DropLayer = 13;
+    public const int GroundLayer = 8, LadderLayer = 9, PlayerLayer = 10, EnemyLayer = 11, BossLayer = 12, DropLayer = 13, PatrolAreaLayer = 14;
 
     public static void MainMenu()
     {
@@ -54,11 +55,8 @@ public static class Scenes
         var dialogue = Make("DialogueManager").AddComponent<DialogueManager>();
         dialogue.dialog1 = new Dialogue
         {
-            sentences = new[]
-            {
-                "The old kingdom fell silent.", "Souls wander without rest.", "A lancer wakes in the ruins.",
-                "Her spear still remembers.", "Gather the souls.", "Face the lord of the gate.",
-            },
+            // Plain placeholders: the pictures switch by sentence number up to 16.
+            sentences = Enumerable.Range(1, 16).Select(i => "Sentence " + i).ToArray(),
         };
         Fill(dialogue, canvas);
         Loader(canvas);
@@ -68,6 +66,8 @@ public static class Scenes
     {
         Box("Ground", null, 50, -1, 200, 1, GroundLayer, false);
         Box("PatrolGround", null, -80, -1, 10, 1, GroundLayer, false);
+        // Thin markers where the skeletons turn: around the Skeleton's start and around the spawner.
+        foreach (float x in new[] { 1f, 7f, 27f, 33f }) Box("PatrolMarker", null, x, -1, 0.1f, 1, PatrolAreaLayer, false);
 
         GameObject canvas = Make("Canvas");
         GameObject nonDialog = Make("PanelNonDialog", canvas);
@@ -138,6 +138,13 @@ public static class Scenes
         (patrol.speed, patrol.speedChase, patrol.distance, patrol.enemyDistance) = (2, 4, 1, 4);
         (patrol.startTimeBtwDamage, patrol.damageRange, patrol.damage, patrol.whatIsPlayer) = (1, 1, 10, 1 << PlayerLayer);
 
+        // The camera takes its offset in Start, before the Player's Start moves a loaded game's player.
+        GameObject cam = Make("Main Camera");
+        cam.transform.localPosition = new Vector3(0, 1, -10);
+        cam.tag = "MainCamera";
+        cam.AddComponent<Camera>();
+        cam.AddComponent<cameraFollow>();
+
         // Player
         GameObject playerGO = Make("Player", layer: PlayerLayer);
         playerGO.tag = "Player";
@@ -145,6 +152,7 @@ public static class Scenes
         playerGO.AddComponent<Rigidbody2D>().gravityScale = 3;
         var animator = playerGO.AddComponent<Animator>();
         animator.AddEvent("isDie", 1, "panelDiedActive");
+        animator.AddEvent("isHit", 0, "playVibration");
         foreach (string skill in new[] { "Skill1", "Skill2", "Skill3" })
         {
             animator.AddEvent(skill, 0, "StartAnimation");
@@ -159,7 +167,7 @@ public static class Scenes
         (player.speed, player.highJump, player.checkRadius, player.distance, player.dashSpeed, player.startDashTime) = (5, 10, 0.2f, 1.5f, 20, 0.2f);
         (player.whatIsGround, player.whatIsLadder, player.whatIsEnemiesFront, player.whatIsBoss, player.whatIsEnemyToDash) =
             (1 << GroundLayer, 1 << LadderLayer, 1 << EnemyLayer, 1 << BossLayer, 1 << EnemyLayer);
-        (player.startTimeBtwAttack, player.attackRangeX, player.attackRangeY) = (0.5f, 2, 2);
+        (player.startTimeBtwAttack, player.attackRangeX, player.attackRangeY) = (0.6f, 2, 2);
         (player.Cd1, player.Cd2, player.Cd3, player.cP1, player.cP2, player.cP3, player.cP4) = (2, 4, 8, 0.5f, 0.5f, 0.5f, 0.5f);
         (player.SHPValue, player.SMPValue, player.BHPValue, player.BMPValue, player.maxPotionValue) = (1, 1, 1, 1, 99);
         (player.statusBarGO, player.pauseBtn, player.controller1, player.controller2, player.sfxSlider) = (statusBar, pauseBtn, controller1, controller2, sfx);
@@ -176,12 +184,6 @@ public static class Scenes
         gate.AddComponent<Collider2D>().isTrigger = true;
         player.gatebossAnim = gate.AddComponent<Animator>();
         Fill(player, statusBar);
-
-        GameObject cam = Make("Main Camera");
-        cam.transform.localPosition = new Vector3(0, 1, -10);
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
-        cam.AddComponent<cameraFollow>();
 
         // Game manager and its panels
         var gm = Make("GameManager").AddComponent<GameManager>();
@@ -280,7 +282,7 @@ public static class Scenes
         enemy.damagePos = Make("DamagePos", go, 1, 0).transform;
         enemy.dangerRadar = Make("DangerRadar", go, 0, 1, active: false);
         enemy.dangerRadar.AddComponent<SpriteRenderer>();
-        (enemy.enemyHealthValue, enemy.eachEnemyDamage, enemy.enemyExp, enemy.whatIsPlayer) = (150, 10, 50, 1 << PlayerLayer);
+        (enemy.enemyHealthValue, enemy.eachEnemyDamage, enemy.enemyExp, enemy.whatIsPlayer, enemy.whatIsPatrolArea) = (150, 20, 50, 1 << PlayerLayer, 1 << PatrolAreaLayer);
         (enemy.patrolSpeed, enemy.distance, enemy.distanceEnemy, enemy.startTimeBtwDamage, enemy.damageRange, enemy.startKnockTime) = (1, 1, 1.5f, 1.5f, 1, 0.2f);
         Fill(enemy, go);
         return enemy;

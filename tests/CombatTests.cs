@@ -14,9 +14,9 @@ public class CombatTests
         using var play = new Play(2);
         var skeleton = Named("Skeleton").GetComponent<EnemyAI>();
         play.Run("wait 1", "button Attack");
-        // A tap lands two hits, each normal (25), critical (50) or a miss (0).
-        Assert.InRange(skeleton.health, 50, 150);
-        Assert.Equal(0, (150 - skeleton.health) % 25);
+        // A tap lands one hit: normal (25), critical (50) or a miss (0).
+        Assert.Single(play.Output.ToString().Split('\n'), line => line == "damage Taken");
+        Assert.Contains(skeleton.health, new[] { 100f, 125f, 150f });
         Assert.Equal("Skeleton", EnemyHealthText("EnemyName").text);
         Assert.Equal(((int)skeleton.health).ToString(), EnemyHealthText("Fill Area/HealthValue").text);
 
@@ -60,6 +60,16 @@ public class CombatTests
         play.Run("wait 0.5");
         Assert.True(patrol.GetComponent<Patrol>().chase);
         Assert.Equal(195, Find<Player>().health);
+
+        // A spawned skeleton far from the player turns at each patrol marker (33 and 27) and walks back.
+        play.Run("wait 1");
+        Transform spawned = Find<spawner>().transform.GetChild(0);
+        play.Run("wait 4");
+        Assert.Equal(180, spawned.eulerAngles.y);
+        Assert.InRange(spawned.position.x, 27.5f, 32.5f);
+        play.Run("wait 5");
+        Assert.Equal(0, spawned.eulerAngles.y);
+        Assert.InRange(spawned.position.x, 27.5f, 32.5f);
     }
 
     [Fact]

@@ -22,7 +22,13 @@ public class DialogueTests
         Assert.True(dialogue.intPick1.enabled);
         Assert.False(dialogue.dialogueImg.enabled || dialogue.intPick2.enabled);
 
-        for (int i = 1; i < sentences.Length; i++) play.Run("click DialogueManager.ClickNextDialog", "wait 0.5");
+        // Sentences 3 to 16, then the end.
+        for (int shown = 3; shown <= 17; shown++)
+        {
+            play.Run("click DialogueManager.ClickNextDialog", "wait 0.5");
+            if (shown == 11) Assert.True(dialogue.intPick3.enabled && !dialogue.intPick2.enabled);
+            if (shown == 14) Assert.True(dialogue.intPick4.enabled && !dialogue.intPick3.enabled);
+        }
         Assert.Null(Find<Player>());
         play.Run("wait 2");
         Assert.NotNull(Find<Player>());

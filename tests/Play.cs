@@ -9,7 +9,7 @@ using Object = UnityEngine.Object;
 
 public sealed class Play : IDisposable
 {
-    public readonly string Dir = Path.Combine(Path.GetTempPath(), "lancer-" + Guid.NewGuid().ToString("N"));
+    public readonly string Dir = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
     public readonly StringWriter Output = new StringWriter();
     readonly Host host;
 

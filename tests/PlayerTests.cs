@@ -122,7 +122,7 @@ public class PlayerTests
         var player = Find<Player>();
         var manager = Find<GameManager>();
         play.Run("wait 1.2");
-        Assert.Equal(195, player.health);
+        Assert.Equal(185, player.health);
 
         player.health = 1;
         play.Run("wait 3");
@@ -176,13 +176,13 @@ public class PlayerTests
     [Fact]
     public void VibrationFollowsTheSetting()
     {
+        // The Skeleton's hits vibrate the device: cancelled while NO, 250 ms once YES.
         using var play = new Play(2);
-        play.Run("click Player.R_Vibration", "click Player.playVibration");
+        play.Run("wait 1");
+        Assert.Contains("Vibration cancelled", play.Output.ToString());
+        Assert.DoesNotContain("Vibrate 250 ms", play.Output.ToString());
+        play.Run("click Player.R_Vibration", "wait 2");
         Assert.Equal("YES", Find<Player>().desVibrationTxt.text);
         Assert.Contains("Vibrate 250 ms", play.Output.ToString());
-        Assert.DoesNotContain("Vibration cancelled", play.Output.ToString());
-        play.Run("click Player.L_Vibration", "click Player.playVibration");
-        Assert.Equal("NO", Find<Player>().desVibrationTxt.text);
-        Assert.Contains("Vibration cancelled", play.Output.ToString());
     }
 }

@@ -42,7 +42,7 @@ public class SaveTests
         play.Run("click SaveLoadManager.loadGame 2", "click LevelLoader.LoadLevel 2", "wait 0.2");
         player = Find<Player>();
         Assert.Equal((2, 150f, 240f, 33, 4f), (player.level, player.experienceRequired, player.maxHealth, player.Soul, player.SHPValue));
-        Assert.Equal(-3, player.transform.position.x);
+        Assert.Equal((-3f, -3f), (player.transform.position.x, Camera.main.transform.position.x));
     }
 
     [Fact]
@@ -50,6 +50,8 @@ public class SaveTests
     {
         using var play = new Play(2);
         var manager = Find<GameManager>();
+        // The Skeleton would kill a player left alone before minute 3.
+        Named("Skeleton").GetComponent<EnemyAI>().health = 0;
         play.Run("click SaveLoadManager.loadGame 3", "click GameManager.R_AutoSave", "wait 170");
         Assert.False(File.Exists(Path.Combine(play.Dir, "Soul3.lancer")));
         play.Run("wait 11");
