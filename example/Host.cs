@@ -27,9 +27,9 @@ public class Host
     public Host(string saveDir, TextWriter output = null)
     {
         this.output = output ?? Console.Out;
+        Application.persistentDataPath = saveDir;
         Engine.Reset();
         Debug.output = this.output;
-        Application.persistentDataPath = saveDir;
         Directory.CreateDirectory(saveDir);
         SceneManager.Register(0, Scenes.MainMenu);
         SceneManager.Register(1, Scenes.Dialogue);

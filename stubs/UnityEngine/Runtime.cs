@@ -121,18 +121,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        static string dataPath = Path.Combine(Directory.GetCurrentDirectory(), "saves");
-
-        // Set by the host; the PlayerPrefs kept there are read.
-        public static string persistentDataPath
-        {
-            get => dataPath;
-            set
-            {
-                dataPath = value;
-                PlayerPrefs.Load();
-            }
-        }
+        // Set by the host before Engine.Reset, which reads the PlayerPrefs kept there.
+        public static string persistentDataPath { get; set; } = Path.Combine(Directory.GetCurrentDirectory(), "saves");
 
         // Host side: true once the game asked to quit.
         public static bool quitRequested { get; internal set; }
