@@ -24,7 +24,7 @@ public class AudioManager : MonoBehaviour
         else if (playInt == 1) {
         }
 
-        bgmSlider.value = PlayerPrefs.GetFloat("BGM");
+        bgmSlider.value = PlayerPrefs.GetFloat("BGM", bgmSlider.value);
 
         myAS = GetComponent<AudioSource>();
         PlayMusic();

@@ -28,7 +28,7 @@ public class LevelLoader : MonoBehaviour
         {
             float progress = Mathf.Clamp01(operation.progress / .9f);
 
-            loadingSlider.value -= (int)(progress * 100f);
+            loadingSlider.value = (int)(progress * 100f);
             loadingTxt.text = (int)(progress * 100f) + "%";
 
             yield return null;

@@ -40,6 +40,8 @@ public class Player : MonoBehaviour
     [Header("Controller")]
     private float inputHorizontal;
     private float inputVertical;
+    // Presses seen in Update, kept for FixedUpdate, which does not run every frame.
+    private bool potionPressed, dashPressed, leftShiftPressed, rightShiftPressed, climbPressed;
 
     private Rigidbody2D rb;
     private Animator playerAnim;
@@ -278,7 +280,7 @@ public class Player : MonoBehaviour
         }
 
 
-        sfxSlider.value = PlayerPrefs.GetFloat("SFX");
+        sfxSlider.value = PlayerPrefs.GetFloat("SFX", sfxSlider.value);
 
         PanelPotionGO.SetActive(false);
 
@@ -316,7 +318,7 @@ public class Player : MonoBehaviour
             PotionImg.color = new Color32(100, 100, 100, 100);
         }
 
-        if (Input.GetKeyDown(KeyCode.P))
+        if (potionPressed)
         {
             OpenedPotion();
         }
@@ -342,9 +344,9 @@ public class Player : MonoBehaviour
 
         if (transform.eulerAngles == new Vector3(0, 180, 0))
         {
-            if (direction == 0 && mana >= 5)
+            if (direction == 0 && mana >= 5 * (level - 1) * 20 / 100 + 5)
             {
-                if (CrossPlatformInputManager.GetButtonDown("Dash"))
+                if (dashPressed)
                 {
                     mana -= 5 * (level - 1) * 20 / 100 + 5;
                     direction = 1;
@@ -360,9 +362,9 @@ public class Player : MonoBehaviour
         }
         else if (transform.eulerAngles == new Vector3(0, 0, 0))
         {
-            if (direction == 0 && mana >= 5)
+            if (direction == 0 && mana >= 5 * (level - 1) * 20 / 100 + 5)
             {
-                if (CrossPlatformInputManager.GetButtonDown("Dash"))
+                if (dashPressed)
                 {
                     mana -= 5 * (level - 1) * 20 / 100 + 5;
                     direction = 2;
@@ -379,12 +381,12 @@ public class Player : MonoBehaviour
 
         if (direction == 0)
         {
-            if (Input.GetKeyDown(KeyCode.LeftShift))
+            if (leftShiftPressed)
             {
                 direction = 1;
                 StartCoroutine(waitingDashAnim());
             }
-            else if (Input.GetKeyDown(KeyCode.RightShift))
+            else if (rightShiftPressed)
             {
                 direction = 2;
                 StartCoroutine(waitingDashAnim());
@@ -460,7 +462,7 @@ public class Player : MonoBehaviour
 
         if (Physics2D.Raycast(transform.position, Vector2.up, distance, whatIsLadder).collider != null)
         {
-            if (CrossPlatformInputManager.GetButtonDown("Climb"))
+            if (climbPressed)
             {
                 isClimbing = true;
             }
@@ -495,6 +497,7 @@ public class Player : MonoBehaviour
                 jumpGO1.SetActive(false);
             }
             climbGO1.SetActive(false);
+            climbGO2.SetActive(false);
         }
 
         if (isClimbing)
@@ -507,10 +510,17 @@ public class Player : MonoBehaviour
         {
             rb.gravityScale = gravityScaler;
         }
+        potionPressed = dashPressed = leftShiftPressed = rightShiftPressed = climbPressed = false;
     }
 
     void Update()
     {
+        potionPressed |= Input.GetKeyDown(KeyCode.P);
+        dashPressed |= CrossPlatformInputManager.GetButtonDown("Dash");
+        leftShiftPressed |= Input.GetKeyDown(KeyCode.LeftShift);
+        rightShiftPressed |= Input.GetKeyDown(KeyCode.RightShift);
+        climbPressed |= CrossPlatformInputManager.GetButtonDown("Climb");
+
         if (isTutor1 == true && goLeft >= 1 && goRight >= 1)
         {
             c1leftAnim.SetBool("isLeftBtn", false);
@@ -672,7 +682,7 @@ public class Player : MonoBehaviour
 
         if (myAS.clip == asDropPotion)
         {
-            myAS.volume = sfxSlider.value;
+            myAS.volume = sfxSlider.value / 5;
         }
         PlayerPrefs.SetFloat("SFX", sfxSlider.value);
 
@@ -877,8 +887,6 @@ public class Player : MonoBehaviour
             for (int i = 0; i < damageSkillNormal.Length; i++)
             {
 
-                damageSkillNormal[i].GetComponent<EnemyAI>().damageTaken(damageSkill);
-
                 if (isSkill1 == true)
                 {
                     damageSkill1 = 200 * (levelSkill1 - 1) * 20 / 100 + 200;
@@ -889,11 +897,13 @@ public class Player : MonoBehaviour
                     damageSkill2 = 425 * (levelSkill2 - 1) * 20 / 100 + 425;
                     damageSkill = damageSkill2;
                 }
-                else if (Skill3Img != null)
+                else if (isSkill3 == true)
                 {
                     damageSkill3 = 1500 * (levelSkill3 - 1) * 20 / 100 + 1500;
                     damageSkill = damageSkill3;
                 }
+
+                damageSkillNormal[i].GetComponent<EnemyAI>().damageTaken(damageSkill);
             }
 
             Collider2D[] damageSkillBoss;
@@ -901,8 +911,6 @@ public class Player : MonoBehaviour
             for (int i = 0; i < damageSkillBoss.Length; i++)
             {
 
-                damageSkillBoss[i].GetComponent<EnemyAIBoss>().damageTaken(damageSkill);
-
                 if (isSkill1 == true)
                 {
                     damageSkill1 = 200 * (levelSkill1 - 1) * 20 / 100 + 200;
@@ -913,11 +921,13 @@ public class Player : MonoBehaviour
                     damageSkill2 = 425 * (levelSkill2 - 1) * 20 / 100 + 425;
                     damageSkill = damageSkill2;
                 }
-                else if (Skill3Img != null)
+                else if (isSkill3 == true)
                 {
                     damageSkill3 = 1500 * (levelSkill3 - 1) * 20 / 100 + 1500;
                     damageSkill = damageSkill3;
                 }
+
+                damageSkillBoss[i].GetComponent<EnemyAIBoss>().damageTaken(damageSkill);
             }
         }
 
@@ -1103,8 +1113,8 @@ public class Player : MonoBehaviour
         }
         else
         {
-            smallHpBtn.interactable = true;
-            bigHpBtn.interactable = true;
+            smallHpBtn.interactable = SHPValue > minPotionValue && !isCp1;
+            bigHpBtn.interactable = BHPValue > minPotionValue && !isCp3;
         }
 
         if (mana == maxMana)
@@ -1114,8 +1124,8 @@ public class Player : MonoBehaviour
         }
         else
         {
-            smallMpBtn.interactable = true;
-            bigMpBtn.interactable = true;
+            smallMpBtn.interactable = SMPValue > minPotionValue && !isCp2;
+            bigMpBtn.interactable = BMPValue > minPotionValue && !isCp4;
         }
 
         //Soul

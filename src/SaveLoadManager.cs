@@ -141,8 +141,8 @@ public class SaveLoadManager : MonoBehaviour
     public Text lLevelText3;
 
     /// <summary>
-    /// Save-screen skill icons per slot. Update activates skills 1, 2 and 3 when the slot's level
-    /// is exactly 5, 15 and 45.
+    /// Save-screen (pS) and load-screen (pL) skill icons per slot. Update shows skills 1, 2 and 3
+    /// from the slot's level 5, 15 and 45.
     /// </summary>
     public GameObject pS1skill1;
     public GameObject pS1skill2;
@@ -212,7 +212,7 @@ public class SaveLoadManager : MonoBehaviour
         }
 
     /// <summary>
-    /// Potion panels per slot on both screens: hidden at level 1 and shown at level 2.
+    /// Potion panels per slot on both screens: hidden at level 1 and shown from level 2.
     /// </summary>
     public GameObject SpPanelPotion1;
     public GameObject SpPanelPotion2;
@@ -483,78 +483,37 @@ public class SaveLoadManager : MonoBehaviour
       
 
         //Skill-----------------------------
+        // Each slot's potion panels show from level 2 and its skill icons on both screens from
+        // levels 5, 15 and 45; below those levels they are hidden.
         //Slot SAVE 1
-        switch (level1)
-            {
-            // Only exact levels act. Level 1 hides both potion panels, level 2 shows them, and
-            // levels 5, 15 and 45 show skills 1, 2 and 3. Any other level, such as 7, matches no
-            // case and leaves earlier states in place.
-            case 1:
-                SpPanelPotion1.SetActive(false);
-                LpPanelPotion1.SetActive(false);
-                break;
-            case 2:
-                SpPanelPotion1.SetActive(true);
-                LpPanelPotion1.SetActive(true);
-                break;
-            // This class never hides a skill icon it has shown, so the icon stays on even if the
-            // slot later holds a lower level.
-            case 5:
-                pS1skill1.SetActive(true);
-                break;
-            case 15:
-                pS1skill2.SetActive(true);
-                break;
-            case 45:
-                pS1skill3.SetActive(true);
-                break;
-            }
+        SpPanelPotion1.SetActive(level1 >= 2);
+        LpPanelPotion1.SetActive(level1 >= 2);
+        pS1skill1.SetActive(level1 >= 5);
+        pL1skill1.SetActive(level1 >= 5);
+        pS1skill2.SetActive(level1 >= 15);
+        pL1skill2.SetActive(level1 >= 15);
+        pS1skill3.SetActive(level1 >= 45);
+        pL1skill3.SetActive(level1 >= 45);
 
         //Slot SAVE 2
-        switch (level2)
-            {
-            case 1:
-                SpPanelPotion2.SetActive(false);
-                LpPanelPotion2.SetActive(false);
-                break;
-            case 2:
-                SpPanelPotion2.SetActive(true);
-                LpPanelPotion2.SetActive(true);
-                break;
-            case 5:
-                pS2skill1.SetActive(true);
-                break;
-            case 15:
-                pS2skill2.SetActive(true);
-                break;
-            case 45:
-                pS2skill3.SetActive(true);
-                break;
-            }
+        SpPanelPotion2.SetActive(level2 >= 2);
+        LpPanelPotion2.SetActive(level2 >= 2);
+        pS2skill1.SetActive(level2 >= 5);
+        pL2skill1.SetActive(level2 >= 5);
+        pS2skill2.SetActive(level2 >= 15);
+        pL2skill2.SetActive(level2 >= 15);
+        pS2skill3.SetActive(level2 >= 45);
+        pL2skill3.SetActive(level2 >= 45);
 
         //Slot SAVE 3
-        switch (level3)
-            {
-            case 1:
-                SpPanelPotion3.SetActive(false);
-                LpPanelPotion3.SetActive(false);
-                break;
-            case 2:
-                SpPanelPotion3.SetActive(true);
-                LpPanelPotion3.SetActive(true);
-                break;
-            case 5:
-                pS3skill1.SetActive(true);
-                break;
-            case 15:
-                pS3skill2.SetActive(true);
-                break;
-            case 45:
-                pS3skill3.SetActive(true);
-                break;
-            }
-
-  
+        SpPanelPotion3.SetActive(level3 >= 2);
+        LpPanelPotion3.SetActive(level3 >= 2);
+        pS3skill1.SetActive(level3 >= 5);
+        pL3skill1.SetActive(level3 >= 5);
+        pS3skill2.SetActive(level3 >= 15);
+        pL3skill2.SetActive(level3 >= 15);
+        pS3skill3.SetActive(level3 >= 45);
+        pL3skill3.SetActive(level3 >= 45);
 
 
         }

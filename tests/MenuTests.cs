@@ -72,6 +72,8 @@ public class MenuTests
     {
         using var play = new Play();
         var slider = Find<AudioManager>().bgmSlider;
+        // A first launch keeps the default step 3.
+        Assert.Equal(3, slider.value);
         for (int i = 0; i < 7; i++) play.Run("click AudioManager.R_BGM");
         Assert.Equal(5, slider.value);
         Assert.Equal(5, PlayerPrefs.GetFloat("BGM"));
@@ -112,21 +114,25 @@ public class MenuTests
     public void SlotScreensShowExistingSavesAndHideMissingOnes()
     {
         using var play = new Play();
+        var slots = Find<SaveLoadManager>();
+        // As a scene starts them, a lower level's icons hidden; a higher level's left from an earlier save.
+        foreach (string shown in new[] { "pS1skill1", "pL1skill1", "SpPanelPotion1", "LpPanelPotion1" }) Field<GameObject>(slots, shown).SetActive(false);
         File.WriteAllText(Path.Combine(play.Dir, "Soul1.lancer"),
-            "{\"name\":\"Alice01\",\"level\":2,\"experience\":40,\"experienceRequired\":150,\"Health\":180,\"maxHealth\":240,"
+            "{\"name\":\"Alice01\",\"level\":7,\"experience\":40,\"experienceRequired\":150,\"Health\":180,\"maxHealth\":240,"
             + "\"Mana\":90,\"MaxMana\":120,\"position\":[1,0,0],\"soul\":77,\"SHPValue\":3,\"SMPValue\":1,\"BHPValue\":0,\"BMPValue\":2}");
         play.Run("wait 0.1");
-        var slots = Find<SaveLoadManager>();
         foreach (string screen in new[] { "S", "L" })
         {
             Assert.Equal("Alice01", Field<Text>(slots, screen + "nameTxt1").text);
             Assert.Equal("180/240", Field<Text>(slots, screen + "healthValue1").text);
             Assert.Equal("90/120", Field<Text>(slots, screen + "manaValue1").text);
             Assert.Equal("40/150", Field<Text>(slots, screen.ToLower() + "ExpText1").text);
-            Assert.Equal("Lvl. 2", Field<Text>(slots, screen.ToLower() + "LevelText1").text);
+            Assert.Equal("Lvl. 7", Field<Text>(slots, screen.ToLower() + "LevelText1").text);
             Assert.Equal("77", Field<Text>(slots, "P" + screen.ToLower() + "SoulText1").text);
             Assert.Equal("3", Field<Text>(slots, screen + "pSHP1").text);
             Assert.True(Field<GameObject>(slots, screen + "pPanelPotion1").activeSelf);
+            Assert.True(Field<GameObject>(slots, "p" + screen + "1skill1").activeSelf);
+            Assert.False(Field<GameObject>(slots, "p" + screen + "1skill2").activeSelf || Field<GameObject>(slots, "p" + screen + "1skill3").activeSelf);
         }
         Assert.True(slots.savePanel1.activeSelf && slots.LoadSlot1.activeSelf);
         Assert.False(slots.savePanel2.activeSelf || slots.LoadSlot2.activeSelf || slots.savePanel3.activeSelf);
@@ -151,10 +157,10 @@ public class MenuTests
         var shown = new System.Collections.Generic.List<string>();
         for (int i = 0; i < 4; i++)
         {
-            shown.Add(loader.loadingTxt.text);
+            shown.Add(loader.loadingTxt.text + " " + loader.loadingSlider.value);
             Engine.Step();
         }
-        Assert.Equal(new[] { "0%", "33%", "66%", "100%" }, shown);
+        Assert.Equal(new[] { "0% 0", "33% 33", "66% 66", "100% 100" }, shown);
         Assert.NotNull(Find<DialogueManager>());
         Assert.False(Find<LevelLoader>().loadingGO.activeSelf);
     }

@@ -17,10 +17,10 @@ public class PlayerTests
 
         play.Run("axis Horizontal 0", "button Jump");
         Assert.Equal(10, body.velocity.y);
-        play.Run("button Dash");
+        play.Run("button Dash", "wait 0.02");
         Assert.Equal(-20, body.velocity.x);
         Assert.InRange(player.mana, 94, 96);
-        play.Run("wait 0.5", "key RightShift", "wait 0.02");
+        play.Run("wait 0.5", "key RightShift", "wait 0.04");
         Assert.Equal(20, body.velocity.x);
 
         MovePlayer(-10);
@@ -81,7 +81,7 @@ public class PlayerTests
         }
         Assert.Equal((1, 2f, 2f, 2f, 2f), (player.Soul, player.SHPValue, player.SMPValue, player.BHPValue, player.BMPValue));
 
-        play.Run("key P");
+        play.Run("key P", "wait 0.02");
         Assert.True(player.PanelPotionGO.activeSelf);
         play.Run("click Player.OpenedPotion");
         Assert.False(player.PanelPotionGO.activeSelf);
@@ -93,13 +93,15 @@ public class PlayerTests
         Assert.True(player.bigMPimg.fillAmount < 0.1f);
         play.Run("wait 1");
         Assert.InRange(player.bigMPimg.fillAmount, 0.4f, 0.6f);
+        // Below full, a button waits out its cooldown.
+        Assert.False(player.bigMpBtn.interactable || player.smallHpBtn.interactable);
         play.Run("wait 1.1");
         Assert.Equal(1, player.bigMPimg.fillAmount);
         Assert.True(player.bigMpBtn.interactable);
 
         play.Run("click Player.SmallHitPoint");
         Assert.Equal(0, player.SHPValue);
-        Assert.False(player.SHP.enabled || player.smallHPimg.enabled);
+        Assert.False(player.SHP.enabled || player.smallHPimg.enabled || player.smallHpBtn.interactable);
     }
 
     [Fact]
@@ -150,6 +152,7 @@ public class PlayerTests
             var player = Find<Player>();
             play.Run("wait 1.5");
             Assert.Equal("Use the control button to move the character", player.tutorTxt.text);
+            Assert.Equal(3, player.sfxSlider.value);
             Assert.False(player.statusBarGO.activeSelf || player.pauseBtn.activeSelf);
             play.Run("axis Horizontal -1", "axis Horizontal 1", "axis Horizontal 0");
             Assert.StartsWith("Jump button", player.tutorTxt.text);
