@@ -134,7 +134,7 @@ public static class Scenes
         patrolGO.AddComponent<Animator>();
         var patrol = patrolGO.AddComponent<Patrol>();
         patrol.groundDetection = Make("GroundDetection", patrolGO, 0.6f, -0.4f).transform;
-        patrol.damagePos = Make("DamagePos", patrolGO, -0.8f, 0).transform;
+        patrol.damagePos = Make("DamagePos", patrolGO, 0.8f, 0).transform;
         (patrol.speed, patrol.speedChase, patrol.distance, patrol.enemyDistance) = (2, 4, 1, 4);
         (patrol.startTimeBtwDamage, patrol.damageRange, patrol.damage, patrol.whatIsPlayer) = (1, 1, 10, 1 << PlayerLayer);
 

@@ -156,7 +156,7 @@ public class EnemyAI : MonoBehaviour
                 knockTime -= Time.deltaTime;
             }
 
-            if (health <= minHealthEnemy)
+            if (health <= minHealthEnemy && !vunerable)
             {
                 if (health <= minHealthEnemy)
                 {
@@ -376,7 +376,7 @@ public class EnemyAI : MonoBehaviour
 
         if (enemyType == "Dummy")
         {
-            if (health <= minHealthEnemy)
+            if (health <= minHealthEnemy && !vunerable)
             {
                 if (health <= minHealthEnemy)
                 {
@@ -482,7 +482,7 @@ public class EnemyAI : MonoBehaviour
             knockTime = startKnockTime;
 
             health = health - damage;
-            if (damage == 0)
+            if (damage > 0)
             {
                 enemyAnim.SetTrigger("isHit");
             }
@@ -542,17 +542,17 @@ public class EnemyAI : MonoBehaviour
         {
             potionValue = Random.Range(0, DropPotion.Length);
             Instantiate(DropPotion[potionValue], transform.position, transform.rotation);
-            if (DropPotion[0]) 
+            if (potionValue == 0) 
             { print("Drop SmallHpPotion"); }
-            if(DropPotion[1]) 
+            if(potionValue == 1) 
             { print("Drop SmallMpPotion"); }
-            if (DropPotion[2]) 
+            if (potionValue == 2) 
             { print("Drop BigHpPotion"); }
-            if (DropPotion[3]) 
+            if (potionValue == 3) 
             { print("Drop BigMpPotion"); }
         }
 
-        dropValue = Random.Range(3, 6);
+        dropValue = Random.Range(3, 7);
         print ("Soul"+dropValue);
 
         if (dropValue == 3)

@@ -125,7 +125,7 @@ public class EnemyAIBoss : MonoBehaviour
 				isShooting1 = true;
 				
 			}
-			else if (Vector2.Distance(transform.position, player.position) < RRetreatDistance)
+			else if (Vector2.Distance(transform.position, player.position) < RRetreatDistance && canMove)
 			{
 				transform.position = Vector2.MoveTowards(transform.position, player.position, -RSpeed * Time.deltaTime);
 				if (player.position.x > transform.position.x && facingRight == false)
@@ -156,13 +156,13 @@ public class EnemyAIBoss : MonoBehaviour
 	{
 		if (_pos == "Up")
 		{
-			Vector3 offSet = new Vector3(1.3f,0.5f,0);
-			Instantiate(bullet1, gameObject.transform.position + offSet, Quaternion.identity); 
+			Vector3 offSet = new Vector3(facingRight ? 1.3f : -1.3f,0.5f,0);
+			Instantiate(bullet1, gameObject.transform.position + offSet, facingRight ? Quaternion.identity : Quaternion.Euler(0, 180, 0)); 
 		}
 		else if (_pos == "Down")
 		{
-			Vector3 offSet = new Vector3(1.3f,0,0);
-			Instantiate(bullet1, gameObject.transform.position + offSet, Quaternion.identity); 
+			Vector3 offSet = new Vector3(facingRight ? 1.3f : -1.3f,0,0);
+			Instantiate(bullet1, gameObject.transform.position + offSet, facingRight ? Quaternion.identity : Quaternion.Euler(0, 180, 0)); 
 		}
 	}
 

@@ -194,6 +194,7 @@ public class GameManager : MonoBehaviour
     public float minute;
     public float second;
     public bool isAutoSave;
+    float lastAutoSave;
  
     void loadStatus()
     {
@@ -270,15 +271,16 @@ public class GameManager : MonoBehaviour
         
         if(isAutoSave)
         {
-         minute = (int)(Time.timeSinceLevelLoad / 60f);
-        second = (int)(Time.timeSinceLevelLoad % 60f);
+         minute = (int)((Time.timeSinceLevelLoad - lastAutoSave) / 60f);
+        second = (int)((Time.timeSinceLevelLoad - lastAutoSave) % 60f);
          
-        if(minute == 3)
+        if(minute >= 3)
         {
             
             saveds();
              FindObjectOfType<SaveLoadManager>().AutoSave();
             minute = 0;
+            lastAutoSave = Time.timeSinceLevelLoad;
         }
         
         }
@@ -1228,7 +1230,7 @@ public class GameManager : MonoBehaviour
     {
         if(canContinues)
         {
-         player.Soul -= 2500;
+         player.Soul -= 500;
          continueTxt.color = Color.green;
         }else{
          continueTxt.color = Color.red;
@@ -1248,14 +1250,14 @@ public class GameManager : MonoBehaviour
     public void changeNames()
     {
          
-         if(canChangeName)
+         if(canChangeName && inputNameString.Length >= 6 && inputNameString.Length <= 15)
          {
             player.Soul -= 2500;
             PlayerPrefs.SetString("InputNames", inputNameString);
             placeholder.text = inputNameString;
             inPanelChangeNames = false;
             enoughSoul.gameObject.SetActive(false);
-         }else{
+         }else if(!canChangeName){
             enoughSoul.gameObject.SetActive(true);
          }
       

@@ -7,7 +7,7 @@ public class Patrol : MonoBehaviour
     public float speedChase;
     public float distance;
     public float enemyDistance;
-    private bool facingRight;
+    private bool facingRight = true;
     private bool turnAround;
     private Animator enemyAnim;
     public bool patrol;
@@ -119,11 +119,13 @@ public class Patrol : MonoBehaviour
                 {
                     transform.eulerAngles = new Vector3(0, 180, 0);
                     movingRight = false;
+                    facingRight = false;
                 }
                 else
                 {
                     transform.eulerAngles = new Vector3(0, 0, 0);
                     movingRight = true;
+                    facingRight = true;
                 }
             }
         }

@@ -525,6 +525,7 @@ public class Player : MonoBehaviour
         {
             c1leftAnim.SetBool("isLeftBtn", false);
             c1rightAnim.SetBool("isRightBtn", false);
+            isTutor1 = false;
 
             Tutor2();
         }
@@ -533,6 +534,7 @@ public class Player : MonoBehaviour
         {
             c1jumpAnim.SetBool("isJump", false);
             c1dashAnim.SetBool("tutorDash", false);
+            isTutor2 = false;
             Tutor3();
         }
 

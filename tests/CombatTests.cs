@@ -59,6 +59,7 @@ public class CombatTests
         MovePlayer(patrol.position.x + 3);
         play.Run("wait 0.5");
         Assert.True(patrol.GetComponent<Patrol>().chase);
+        Assert.Equal(1, patrol.localScale.x);
         Assert.Equal(195, Find<Player>().health);
 
         // A spawned skeleton far from the player turns at each patrol marker (33 and 27) and walks back.
@@ -80,7 +81,11 @@ public class CombatTests
         var skeleton = Named("Skeleton").GetComponent<EnemyAI>();
         play.Run("wait 1");
         skeleton.health = 0;
-        play.Run("wait 1.1");
+        Named("BossKnight").transform.position = new Vector3(1, 0, 0);
+        play.Run("wait 0.1", "button Attack", "wait 0.1");
+        Assert.True(EnemyHealthText("EnemyName").gameObject.activeInHierarchy);
+        Assert.Equal("BossKnight", EnemyHealthText("EnemyName").text);
+        play.Run("wait 0.9");
         Assert.False(skeleton);
         Assert.Equal(50, player.getExp);
         play.Run("wait 1");
@@ -110,7 +115,8 @@ public class CombatTests
         boss.transform.position = new Vector3(5, 0, 0);
         play.Run("wait 0.5");
         GameObject bullet = Engine.Live().First(go => go.name == "Bullet1(Clone)");
-        Assert.Equal(new Vector2(5, 0), bullet.GetComponent<Rigidbody2D>().velocity);
+        Assert.Equal(new Vector2(-5, 0), bullet.GetComponent<Rigidbody2D>().velocity);
+        Assert.True(bullet.transform.position.x < 4);
 
         (boss.health, knight.health) = (900, 400);
         play.Run("wait 0.1");

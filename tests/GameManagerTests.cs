@@ -94,7 +94,9 @@ public class GameManagerTests
         Assert.Equal("OldHero1", PlayerPrefs.GetString("InputNames"));
 
         player.Soul = 3000;
-        play.Run("wait 0.02", "click GameManager.changeNames");
+        play.Run("type Hero5", "click GameManager.changeNames");
+        Assert.Equal(("OldHero1", 3000), (PlayerPrefs.GetString("InputNames"), player.Soul));
+        play.Run("type NewHero1", "click GameManager.changeNames");
         Assert.Equal("NewHero1", PlayerPrefs.GetString("InputNames"));
         Assert.Equal(500, player.Soul);
         Assert.False(manager.panelChangeName.activeSelf);

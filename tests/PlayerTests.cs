@@ -136,7 +136,7 @@ public class PlayerTests
         Assert.Equal(Color.red, manager.continueTxt.color);
         player.Soul = 600;
         play.Run("wait 0.02", "click GameManager.continueGames");
-        Assert.Equal(-1900, player.Soul);
+        Assert.Equal(100, player.Soul);
 
         play.Run("wait 10");
         Assert.Contains("scene 0", play.Output.ToString().Split("scene 2")[1]);
@@ -164,6 +164,10 @@ public class PlayerTests
 
             play.Run("button Skill1", "wait 0.5");
             Assert.Equal("Now you are ready to finish off the enemies. Good luck.", player.tutorTxt.text);
+            // The dead dummy leaves the health bar of the next enemy hit alone.
+            Named("BossKnight").transform.position = new Vector3(1, 0, 0);
+            play.Run("wait 0.2", "button Attack", "wait 0.1");
+            Assert.True(Named("Canvas").transform.Find("PanelNonDialog/EnemyHealth").gameObject.activeSelf);
             play.Run("wait 3");
             Assert.True(player.statusBarGO.activeSelf && player.pauseBtn.activeSelf);
             Assert.False(player.enemyTutor);

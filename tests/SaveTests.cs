@@ -57,6 +57,13 @@ public class SaveTests
         play.Run("wait 11");
         Assert.True(File.Exists(Path.Combine(play.Dir, "Soul3.lancer")));
         Assert.Equal("SAVED...", manager.sLtxt.text);
+
+        // Once, then again three minutes later.
+        File.Delete(Path.Combine(play.Dir, "Soul3.lancer"));
+        play.Run("wait 5");
+        Assert.False(File.Exists(Path.Combine(play.Dir, "Soul3.lancer")));
+        play.Run("wait 180");
+        Assert.True(File.Exists(Path.Combine(play.Dir, "Soul3.lancer")));
     }
 
     [Fact]

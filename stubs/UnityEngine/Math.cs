@@ -66,6 +66,7 @@ namespace UnityEngine
     {
         public Vector3 eulerAngles;
         public static Quaternion identity => new Quaternion();
+        public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
     }
 
     public struct Color : IEquatable<Color>
