@@ -50,20 +50,21 @@ public class SaveTests
     {
         using var play = new Play(2);
         var manager = Find<GameManager>();
+        string slot3 = Path.Combine(play.Dir, "Soul3.lancer");
         // The Skeleton would kill a player left alone before minute 3.
         Named("Skeleton").GetComponent<EnemyAI>().health = 0;
         play.Run("click SaveLoadManager.loadGame 3", "click GameManager.R_AutoSave", "wait 170");
-        Assert.False(File.Exists(Path.Combine(play.Dir, "Soul3.lancer")));
+        Assert.False(File.Exists(slot3));
         play.Run("wait 11");
-        Assert.True(File.Exists(Path.Combine(play.Dir, "Soul3.lancer")));
+        Assert.True(File.Exists(slot3));
         Assert.Equal("SAVED...", manager.sLtxt.text);
 
         // Once, then again three minutes later.
-        File.Delete(Path.Combine(play.Dir, "Soul3.lancer"));
+        File.Delete(slot3);
         play.Run("wait 5");
-        Assert.False(File.Exists(Path.Combine(play.Dir, "Soul3.lancer")));
+        Assert.False(File.Exists(slot3));
         play.Run("wait 180");
-        Assert.True(File.Exists(Path.Combine(play.Dir, "Soul3.lancer")));
+        Assert.True(File.Exists(slot3));
     }
 
     [Fact]
