@@ -1,12 +1,10 @@
 /*
  * Callback interface whose onResult receives a finished result of type R.
  */
-using UnityEngine;
-
 namespace Com.Google.Android.Gms.Common.Api
 {
     public interface ResultCallback<R> where R : Result
     {
-        void onResult(R arg_Result_1);
+        void onResult(R result);
     }
 }

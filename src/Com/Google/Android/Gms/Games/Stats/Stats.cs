@@ -6,8 +6,6 @@
  * PendingResult to wait on.
  */
 using Com.Google.Android.Gms.Common.Api;
-using Com.Google.Android.Gms.Games.Stats;
-using UnityEngine;
 
 namespace Com.Google.Android.Gms.Games.Stats
 {
@@ -34,14 +32,14 @@ namespace Com.Google.Android.Gms.Games.Stats
         float getTotalSpendNext28Days();
     }
     
-    public interface Stats_LoadPlayerStatsResult : Com.Google.Android.Gms.Common.Api.Result
+    public interface Stats_LoadPlayerStatsResult : Result
     {
         PlayerStats getPlayerStats();
     }
     
     public interface Stats
     {
-        Com.Google.Android.Gms.Common.Api.PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(Com.Google.Android.Gms.Common.Api.GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, bool forceReload);
     }
 
 }
