@@ -302,14 +302,14 @@ public class GameManager : MonoBehaviour
         {
             checkBoss = false;
      navigationGO.gameObject.SetActive(true);
-      Camera FPScam = Camera.main;
-      Vector3 lookcokie;
-      var cokieposition = bossGO.transform.position;
-      navigationGO.transform.position = cokieposition;
-      lookcokie = FPScam.WorldToViewportPoint(cokieposition);
-      lookcokie.x = Mathf.Clamp(lookcokie.x, 0.1f , 0.9f);
-      lookcokie.y = Mathf.Clamp(lookcokie.y, 0.1f , 0.9f);
-      navigationGO.transform.position = Camera.main.ViewportToWorldPoint(lookcokie);
+      Camera mainCamera = Camera.main;
+      Vector3 viewportPoint;
+      var bossPosition = bossGO.transform.position;
+      navigationGO.transform.position = bossPosition;
+      viewportPoint = mainCamera.WorldToViewportPoint(bossPosition);
+      viewportPoint.x = Mathf.Clamp(viewportPoint.x, 0.1f , 0.9f);
+      viewportPoint.y = Mathf.Clamp(viewportPoint.y, 0.1f , 0.9f);
+      navigationGO.transform.position = Camera.main.ViewportToWorldPoint(viewportPoint);
 
         }else{
             panelCheckBoss.gameObject.SetActive(false);
