@@ -489,7 +489,7 @@ public class EnemyAI : MonoBehaviour
 
             getHit = true;
 
-            GameObject effectIns = (GameObject)Instantiate(damageEffect, transform.position, Quaternion.identity);
+            GameObject effectIns = Instantiate(damageEffect, transform.position, Quaternion.identity);
             Destroy(effectIns.gameObject, 2f);
 
             healthBar.maxValue = maxHealthEnemy;

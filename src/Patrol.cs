@@ -93,7 +93,7 @@ public class Patrol : MonoBehaviour
 
         if (enemyInfo.collider != null)
         {
-            Debug.DrawLine(this.transform.position, (Vector2)enemyInfo.point, Color.red);
+            Debug.DrawLine(this.transform.position, enemyInfo.point, Color.red);
 
             if (enemyInfo.collider.CompareTag("Player"))
             {
