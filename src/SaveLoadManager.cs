@@ -41,11 +41,7 @@ public class SaveLoadManager : MonoBehaviour
     /// such as 75/100.
     /// </summary>
     [Header("Health")]
-    public float health1;
-    [Header("Health")]
-    public float health2;
-    [Header("Health")]
-    public float health3;
+    public float health1, health2, health3;
     public float maxHealth1;
     public float maxHealth2;
     public float maxHealth3;
@@ -70,11 +66,7 @@ public class SaveLoadManager : MonoBehaviour
     /// Current and maximum mana per slot, shown the same way as health.
     /// </summary>
     [Header("Mana")]
-    public float mana1;
-    [Header("Mana")]
-    public float mana2;
-    [Header("Mana")]
-    public float mana3;
+    public float mana1, mana2, mana3;
     public float maxMana1;
     public float maxMana2;
     public float maxMana3;
@@ -97,11 +89,7 @@ public class SaveLoadManager : MonoBehaviour
 
 
     [Header("Level")]
-    public int level1;
-    [Header("Level")]
-    public int level2;
-    [Header("Level")]
-    public int level3;
+    public int level1, level2, level3;
     /// <summary>
     /// Experience per slot and the amount needed for the next level, shown as bar fill and as text
     /// such as 40/120.
