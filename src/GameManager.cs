@@ -309,7 +309,7 @@ public class GameManager : MonoBehaviour
       viewportPoint = mainCamera.WorldToViewportPoint(bossPosition);
       viewportPoint.x = Mathf.Clamp(viewportPoint.x, 0.1f , 0.9f);
       viewportPoint.y = Mathf.Clamp(viewportPoint.y, 0.1f , 0.9f);
-      navigationGO.transform.position = Camera.main.ViewportToWorldPoint(viewportPoint);
+      navigationGO.transform.position = mainCamera.ViewportToWorldPoint(viewportPoint);
 
         }else{
             panelCheckBoss.gameObject.SetActive(false);
